@@ -32,12 +32,12 @@ namespace Magnetic_Rotary_Encoder_GUI
                             while ((currentBlockSize = source.Read(buffer, 0, buffer.Length)) > 0)
                             {                               
 
-                                // Computed before this block is counted. A 1024-byte file reports
-                                // 0 and then 50.
-                                double percentage = (double)(totalBytes * 100.0) / fileLength;                                
                                 dest.Write(buffer, 0, currentBlockSize);
 
                                 totalBytes += currentBlockSize;
+                                // Counted with this block, so a 1024-byte file reports 50 and
+                                // then 100.
+                                double percentage = (double)(totalBytes * 100.0) / fileLength;
                                 OnProgressChanged(percentage);
                             }
                             dest.Close();

@@ -80,6 +80,7 @@ namespace Magnetic_Rotary_Encoder_GUI
             this.button_grabPause.Size = new System.Drawing.Size(23, 20);
             this.button_grabPause.TabIndex = 7;
             this.button_grabPause.UseVisualStyleBackColor = false;
+            this.button_grabPause.Click += new System.EventHandler(this.button_grabPause_Click);
             // 
             // button_timeviewclear
             // 
@@ -186,6 +187,7 @@ namespace Magnetic_Rotary_Encoder_GUI
             this.chart_timeview.Size = new System.Drawing.Size(631, 297);
             this.chart_timeview.TabIndex = 20;
             this.chart_timeview.Text = "chart_timeview";
+            this.chart_timeview.MouseMove += new System.Windows.Forms.MouseEventHandler(this.chart_timeview_MouseMove);
             // 
             // imageList
             // 

@@ -290,6 +290,7 @@ namespace Magnetic_Rotary_Encoder_GUI
             this.chart_timeview.Size = new System.Drawing.Size(606, 282);
             this.chart_timeview.TabIndex = 18;
             this.chart_timeview.Text = "chart_timeview";
+            this.chart_timeview.MouseMove += new System.Windows.Forms.MouseEventHandler(this.chart_timeview_MouseMove);
             // 
             // imageList
             // 

@@ -50,8 +50,8 @@ namespace Magnetic_Rotary_Encoder_GUI
             timer_syncCheckDirection.Interval = 1000;
 
             timer_syncAccuracy = new System.Timers.Timer();
-            timer_syncCheckCalibration.Elapsed += timer_syncAccuracy_Tick;
-            timer_syncCheckCalibration.Interval = 1000;
+            timer_syncAccuracy.Elapsed += timer_syncAccuracy_Tick;
+            timer_syncAccuracy.Interval = 1000;
 
             pictureBox_communicationWarning.Visible = false;
             label_range.Visible = false;
@@ -123,7 +123,7 @@ namespace Magnetic_Rotary_Encoder_GUI
 
         public void vSetRotationDirection(bool __b_IsInverted)
         {
-            if (timer_syncCheckCalibration.Enabled == false)
+            if (timer_syncCheckDirection.Enabled == false)
             {
                 checkBox_deviceRotationDirection.Checked = __b_IsInverted;
                 _b_IsInverted = __b_IsInverted;

@@ -225,8 +225,7 @@ namespace Magnetic_Rotary_Encoder_GUI
         }
 
         /// <summary>
-        /// This handler is attached to Click, so it runs only on user clicks, after Checked has
-        /// already toggled.
+        /// Attached to CheckedChanged, so it runs on user clicks and when vRestore sets the state.
         /// </summary>
         private void checkBox_xyviewcalibrateddata_CheckedChanged(object sender, EventArgs e)
         {
@@ -764,7 +763,7 @@ namespace Magnetic_Rotary_Encoder_GUI
             this.checkBox_xyviewcalibrateddata.TabIndex = 1;
             this.checkBox_xyviewcalibrateddata.Text = "Calibrated data";
             this.checkBox_xyviewcalibrateddata.UseVisualStyleBackColor = true;
-            this.checkBox_xyviewcalibrateddata.Click += new EventHandler(this.checkBox_xyviewcalibrateddata_CheckedChanged);
+            this.checkBox_xyviewcalibrateddata.CheckedChanged += new EventHandler(this.checkBox_xyviewcalibrateddata_CheckedChanged);
             // 
             // checkBox_xyviexrawdata
             // 
@@ -778,7 +777,7 @@ namespace Magnetic_Rotary_Encoder_GUI
             this.checkBox_xyviexrawdata.TabIndex = 0;
             this.checkBox_xyviexrawdata.Text = "Raw data";
             this.checkBox_xyviexrawdata.UseVisualStyleBackColor = true;
-            this.checkBox_xyviexrawdata.Click += new EventHandler(this.checkBox_xyviexrawdata_CheckedChanged);
+            this.checkBox_xyviexrawdata.CheckedChanged += new EventHandler(this.checkBox_xyviexrawdata_CheckedChanged);
             // 
             // groupBox4
             // 
@@ -847,6 +846,9 @@ namespace Magnetic_Rotary_Encoder_GUI
             this.chart_XYview.Size = new Size(615, 290);
             this.chart_XYview.TabIndex = 18;
             this.chart_XYview.Text = "chart1";
+            this.chart_XYview.MouseDown += new MouseEventHandler(this.chart_XYview_MouseDown);
+            this.chart_XYview.MouseUp += new MouseEventHandler(this.chart_XYview_MouseUp);
+            this.chart_XYview.MouseMove += new MouseEventHandler(this.chart_XYview_MouseMove);
             // 
             // XYView
             // 
