@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.IO.Ports;
 using System.Threading;
 
@@ -41,6 +42,7 @@ namespace Magnetic_Rotary_Encoder_GUI
                 _x_port = new SerialPort(__str_portName, 115200, Parity.None, 8, StopBits.One);
                 _x_port.Handshake = Handshake.None;
                 _x_port.ReadTimeout = 50;
+                _x_port.WriteTimeout = 500;
                 _x_port.Open();
             }
             catch (Exception)
@@ -70,7 +72,14 @@ namespace Magnetic_Rotary_Encoder_GUI
 
             if (_x_port != null)
             {
-                _x_port.Close();
+                try
+                {
+                    _x_port.Close();
+                }
+                catch (IOException)
+                {
+                    // The port has already gone with the unplugged board
+                }
                 _x_port = null;
             }
 
@@ -79,7 +88,8 @@ namespace Magnetic_Rotary_Encoder_GUI
         }
 
         /// <summary>
-        /// Nothing is sent while the port is closed.
+        /// Nothing is sent while the port is closed, and a frame the port can no longer take (the
+        /// board was unplugged) is lost.
         /// </summary>
         public void vSendFrame(Frame __t_frame)
         {
@@ -95,7 +105,13 @@ namespace Magnetic_Rotary_Encoder_GUI
             au8_buffer[au8_buffer.Length - 2] = (byte)(u16_crc & 0xFF);
             au8_buffer[au8_buffer.Length - 1] = (byte)(u16_crc >> 8);
 
-            _x_port.Write(au8_buffer, 0, au8_buffer.Length);
+            try
+            {
+                _x_port.Write(au8_buffer, 0, au8_buffer.Length);
+            }
+            catch (Exception ex) when (ex is IOException || ex is TimeoutException)
+            {
+            }
         }
 
         private void xReceiverTaskManager()

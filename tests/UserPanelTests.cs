@@ -140,6 +140,40 @@ namespace Magnetic_Rotary_Encoder_GUI.Tests
         }
 
         [Fact]
+        public void UnpluggedPortDisconnectsAndSaysSo()
+        {
+            PtyPair t_pty = new PtyPair("/dev/ttyACM95");
+            UserPanel t_panel = Panel(out Communication t_com, out Timer t_data, out Timer t_control);
+            using (Form t_form = new Form())
+            {
+                t_form.Controls.Add(t_panel);
+                t_form.Show();
+                t_panel.vRestore("/dev/ttyACM95");
+                t_panel.vConnect();
+                Assert.Equal("Connected", Status(t_panel));
+
+                // The message box is answered as a user would
+                bool b_told = false;
+                Timer t_answer = new Timer { Interval = 100 };
+                t_answer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Disconnected!").ToList())
+                    {
+                        b_told = true;
+                        f.Close();
+                    }
+                };
+                t_answer.Start();
+                t_pty.Dispose();
+
+                Assert.True(Priv.Until(() => b_told && Status(t_panel) == "Disconnected"));
+                Assert.False(t_com.bIsConnected());
+                Assert.False(t_data.Enabled);
+                t_answer.Stop();
+            }
+        }
+
+        [Fact]
         public void PluggedPortJoinsTheList()
         {
             UserPanel t_panel = Panel(out Communication t_com, out Timer t_data, out Timer t_control);

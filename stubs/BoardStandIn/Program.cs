@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Threading;
@@ -37,6 +38,18 @@ namespace BoardStandIn
             _x_port.Open();
             Console.WriteLine("Board stand-in on " + args[0]);
 
+            try
+            {
+                vRun();
+            }
+            catch (IOException)
+            {
+                Console.WriteLine("The port has closed");
+            }
+        }
+
+        static void vRun()
+        {
             List<byte> lu8_received = new List<byte>();
             for (int i32_tick = 0; ; i32_tick++)
             {
