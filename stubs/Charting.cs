@@ -96,6 +96,17 @@ namespace System.Windows.Forms.DataVisualization.Charting
             g.ResetClip();
         }
 
+        /// <summary>
+        /// The cursors follow the mouse through the MouseMove handlers, so the chart repaints after
+        /// them while its cursors are on.
+        /// </summary>
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            if (ChartAreas.Count > 0 && (ChartAreas[0].CursorX.IsUserEnabled || ChartAreas[0].CursorY.IsUserEnabled))
+                Invalidate();
+        }
+
         private void vDrawAxis(Graphics g, Axis axis, RectangleF r, bool isX)
         {
             if (axis.Enabled == AxisEnabled.False) return;
