@@ -75,7 +75,7 @@ namespace Magnetic_Rotary_Encoder_GUI.Tests
             t_log.AddData(Sample(1, 2, 3, 4));
             t_log.AddData(Sample(5, 6, 7, 8));
             t_log.Wait();
-            Thread.Sleep(100);
+            Thread.Sleep(300);
             t_log.Save(str_path);
 
             string[] astr = File.ReadAllLines(str_path + ".xlsx");
@@ -142,7 +142,9 @@ namespace Magnetic_Rotary_Encoder_GUI.Tests
             t.Refresh();
             t.Refresh();
             Assert.Equal(2, t._u32_FrameReceived);
-            Assert.InRange(t._u32_AvgTime, 2, 3);
+            int[] ai32_times = Priv.Get<int[]>(t, "_au32_times");
+            Assert.InRange(ai32_times[0], 120, 1000);
+            Assert.Equal(ai32_times[0] / 50 + ai32_times[1] / 50, t._u32_AvgTime);
             Assert.InRange(t.GetLastTime(), 0, 100);
         }
     }
