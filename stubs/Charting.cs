@@ -11,10 +11,10 @@ using System.Linq;
 
 namespace System.Windows.Forms.DataVisualization.Charting
 {
-    public enum ChartDashStyle { NotSet, Dash, DashDot, DashDotDot, Dot, Solid }
-    public enum SeriesChartType { Point, FastPoint, Line, FastLine, Spline, SplineRange }
-    public enum AxisEnabled { Auto, True, False }
-    public enum MarkerStyle { None, Square, Circle, Diamond, Triangle, Cross, Star4, Star5, Star6, Star10 }
+    public enum ChartDashStyle { NotSet, Dash, DashDotDot }
+    public enum SeriesChartType { FastLine, FastPoint, SplineRange }
+    public enum AxisEnabled { Auto, False }
+    public enum MarkerStyle { None, Cross }
 
     public class Chart : Control, ISupportInitialize
     {
@@ -69,7 +69,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             {
                 if (!s.Enabled || s.Points.Count == 0) continue;
                 PointF[] pts = s.Points.Select((p, i) => area.tToPixel(r, p.XValue == 0 && s.Points._b_Indexed ? i + 1 : p.XValue, p.YValues[0])).ToArray();
-                if (s.ChartType == SeriesChartType.FastLine || s.ChartType == SeriesChartType.Line || s.ChartType == SeriesChartType.Spline)
+                if (s.ChartType == SeriesChartType.FastLine)
                 {
                     if (pts.Length > 1)
                         using (Pen pen = new Pen(s.Color)) g.DrawLines(pen, pts);
@@ -273,7 +273,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal Pen tPen()
         {
             Pen p = new Pen(LineColor);
-            if (LineDashStyle != ChartDashStyle.Solid && LineDashStyle != ChartDashStyle.NotSet) p.DashStyle = DashStyle.Dot;
+            if (LineDashStyle != ChartDashStyle.NotSet) p.DashStyle = DashStyle.Dot;
             return p;
         }
     }
@@ -313,7 +313,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public string Name { get; set; }
         public string ChartArea { get; set; }
         public string Legend { get; set; }
-        public SeriesChartType ChartType { get; set; } = SeriesChartType.Line;
+        public SeriesChartType ChartType { get; set; } = SeriesChartType.FastLine;
         public Color Color { get; set; } = Color.SteelBlue;
         public int MarkerSize { get; set; } = 5;
         public MarkerStyle MarkerStyle { get; set; }
