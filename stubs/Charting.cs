@@ -317,7 +317,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public Color Color { get; set; } = Color.SteelBlue;
         public int MarkerSize { get; set; } = 5;
         public MarkerStyle MarkerStyle { get; set; }
-        public bool Enabled { get; set; } = true;
+        private bool _b_Enabled = true;
+        public bool Enabled { get => _b_Enabled; set { _b_Enabled = value; Points._t_chart?.Invalidate(); } }
         public DataPointCollection Points { get; } = new DataPointCollection();
     }
 
