@@ -68,7 +68,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
             foreach (Series s in Series)
             {
                 if (!s.Enabled || s.Points.Count == 0) continue;
-                PointF[] pts = s.Points.Select((p, i) => area.tToPixel(r, p.XValue == 0 && s.Points._b_Indexed ? i + 1 : p.XValue, p.YValues[0])).ToArray();
+                PointF[] pts = s.Points.Select((p, i) => area.tToPixel(r, s.Points.f64XAt(i), p.YValues[0])).ToArray();
                 if (s.ChartType == SeriesChartType.FastLine)
                 {
                     if (pts.Length > 1)
@@ -221,9 +221,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             foreach (Series s in __lt_series)
                 for (int i = 0; i < s.Points.Count; i++)
                 {
-                    DataPoint p = s.Points[i];
-                    xs.Add(p.XValue == 0 && s.Points._b_Indexed ? i + 1 : p.XValue);
-                    ys.Add(p.YValues[0]);
+                    xs.Add(s.Points.f64XAt(i));
+                    ys.Add(s.Points[i].YValues[0]);
                 }
             AxisX.vFit(xs);
             AxisY.vFit(ys);
@@ -334,6 +333,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
         internal Chart _t_chart;
         // Points added by Add(y) stand at x = 1, 2, ... in the order they are held.
         internal bool _b_Indexed = true;
+
+        internal double f64XAt(int __i32_index) => _b_Indexed ? __i32_index + 1 : _lt_points[__i32_index].XValue;
 
         public int Count => _lt_points.Count;
         public DataPoint this[int __i32_index] => _lt_points[__i32_index];
