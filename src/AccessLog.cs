@@ -5,8 +5,8 @@ using System.Collections.Concurrent;
 namespace Magnetic_Rotary_Encoder_GUI
 {
     /// <summary>
-    /// Owns a thread that takes a queued sample every 1 ms and drops it. CloseLog and Save produce
-    /// no output.
+    /// Owns a thread that takes a queued sample every 1 ms and drops it. CloseLog stops it. CloseLog
+    /// and Save produce no output.
     /// </summary>
     public class AccessLog : DataLog
     {
@@ -17,12 +17,14 @@ namespace Magnetic_Rotary_Encoder_GUI
 
             // task dedicated to saving data
             _x_SaverTaskHandler = new Thread(xAdderTaskManager);
+            // A background thread, so a log that is never closed does not keep the program running.
+            _x_SaverTaskHandler.IsBackground = true;
             _x_SaverTaskHandler.Start();
         }
 
         public override void CloseLog()
         {
-            
+            _x_SaverTaskHandler.Abort();
         }
 
         public override void Save(string __str_path)

@@ -20,6 +20,10 @@ namespace Magnetic_Rotary_Encoder_GUI
         /// FillTable does not change it, so chart ranges ignore rows written only by FillTable.
         /// </summary>
         private int _u32_DataLength;
+        /// <summary>
+        /// Set by Save. The adder thread then writes what is still queued and ends.
+        /// </summary>
+        private volatile bool _b_IsStopping;
         Microsoft.Office.Interop.Excel.ChartObjects xlCharts;
         Microsoft.Office.Interop.Excel.ChartObject myChart;
         private Microsoft.Office.Interop.Excel.Workbook _t_wb;
@@ -40,6 +44,8 @@ namespace Magnetic_Rotary_Encoder_GUI
             this._x_AdderTaskHandler = new Thread(new ThreadStart(this.xAdderTaskManager));
             this._x_SaveSemaphore = new Semaphore(0, 1);
             this._x_AdderTaskHandler.Priority = ThreadPriority.Normal;
+            // A background thread, so a log that is never saved does not keep the program running.
+            this._x_AdderTaskHandler.IsBackground = true;
             // From here samples taken off the queue are written to the sheet on the adder thread.
             this._x_AdderTaskHandler.Start();
             this._x_AdderTaskHandler.Priority = ThreadPriority.Normal;
@@ -148,9 +154,9 @@ namespace Magnetic_Rotary_Encoder_GUI
             this.myChart = xlCharts.Add(10, 80, 800, 300);
             // Set chart range.
             Microsoft.Office.Interop.Excel.Chart chartPage = myChart.Chart;
-            // The range starts at header row 2 so the header text names each series. With a count
-            // of 99 it is A2:C99, which is Bx, By and Bz.
-            Range chartRange = this._t_ws.get_Range("A2", "C" + this._u32_DataLength);
+            // The range starts at header row 2 so the header text names each series and ends at the
+            // last sample's row. With a count of 99 it is A2:C101, which is Bx, By and Bz.
+            Range chartRange = this._t_ws.get_Range("A2", "C" + (this._u32_DataLength + 2));
             chartPage.SetSourceData(chartRange, oMissing);
             chartPage.ChartType = Microsoft.Office.Interop.Excel.XlChartType.xlLine;
 
@@ -178,7 +184,7 @@ namespace Magnetic_Rotary_Encoder_GUI
             Microsoft.Office.Interop.Excel.Chart chartPage = myChart.Chart;
             chartPage = myChart.Chart;
             // Set chart range.
-            Range chartRange = this._t_ws.get_Range("E2", "G" + this._u32_DataLength);
+            Range chartRange = this._t_ws.get_Range("E2", "G" + (this._u32_DataLength + 2));
             chartPage.SetSourceData(chartRange, oMissing);
             chartPage.ChartType = Microsoft.Office.Interop.Excel.XlChartType.xlLine;
             chartPage.HasTitle = true;
@@ -208,7 +214,7 @@ namespace Magnetic_Rotary_Encoder_GUI
             chartPage.ChartType = Microsoft.Office.Interop.Excel.XlChartType.xlXYScatter;
             chartPage.HasTitle = false;
             // Only columns A and B, so Bx is plotted on X and By on Y.
-            Range chartRange = this._t_ws.get_Range("A2:B" + this._u32_DataLength,System.Reflection.Missing.Value);
+            Range chartRange = this._t_ws.get_Range("A2:B" + (this._u32_DataLength + 2),System.Reflection.Missing.Value);
             chartPage.SetSourceData(chartRange, oMissing);
 
             //Value axis
@@ -234,7 +240,7 @@ namespace Magnetic_Rotary_Encoder_GUI
             chartPage.ChartType = Microsoft.Office.Interop.Excel.XlChartType.xlXYScatter;
             chartPage.HasTitle = false;
             // Calibrated counterpart of the raw scatter, so Bcx is on X and Bcy on Y.
-            Range chartRange = this._t_ws.get_Range("E2:F" + this._u32_DataLength,System.Reflection.Missing.Value);
+            Range chartRange = this._t_ws.get_Range("E2:F" + (this._u32_DataLength + 2),System.Reflection.Missing.Value);
             chartPage.SetSourceData(chartRange, oMissing);
 
             //Value axis
@@ -272,11 +278,10 @@ namespace Magnetic_Rotary_Encoder_GUI
         /// The path is given without extension. ".xlsx" is appended to match xlOpenXMLWorkbook.
         /// </summary>
         public override void Save(string __str_path) {
-            // Stops the adder thread so nothing writes to the sheet while charts are built and the
-            // file is written. Samples still queued are not written.
-            this._x_AdderTaskHandler.Abort();
-            // Lowers the count by one before the chart ranges are built from it.
-            this._u32_DataLength -= 1;
+            // Lets the adder thread write the samples still queued and waits for it to end, so
+            // nothing writes to the sheet while charts are built and the file is written.
+            this._b_IsStopping = true;
+            this._x_AdderTaskHandler.Join();
             this.Display();
             // From here Wait and anything else reading the queue will throw.
             this._x_DataToQueue = null;
@@ -398,12 +403,12 @@ namespace Magnetic_Rotary_Encoder_GUI
             this._u32_DataLength += 1;
         }
         /// <summary>
-        /// Never returns on its own. Save ends it with Abort. It sleeps 1 ms on every pass, whether
-        /// or not a sample was dequeued.
+        /// Returns once Save has asked it to stop and the queue is empty. It sleeps 1 ms on every
+        /// pass, whether or not a sample was dequeued.
         /// </summary>
         private void xAdderTaskManager()
         {
-            while (true)
+            while (!this._b_IsStopping || !this._x_DataToQueue.IsEmpty)
             {
                 Data __t_DataInLine;
                 if (this._x_DataToQueue.TryDequeue(out __t_DataInLine))

@@ -3,6 +3,7 @@ using System.Text;
 using System.Threading;
 using System.IO;
 using System.Collections.Concurrent;
+using System.Globalization;
 
 namespace Magnetic_Rotary_Encoder_GUI
 {
@@ -22,7 +23,9 @@ namespace Magnetic_Rotary_Encoder_GUI
             // task dedicated to add data to buffer
             _x_AdderTaskHandler = new Thread(xAdderTaskManager);
             // Started by the constructor, so each instance owns one thread. It takes an item off
-            // the queue every 1 ms and discards it.
+            // the queue every 1 ms and discards it. A background thread, so a log that is never
+            // closed does not keep the program running.
+            _x_AdderTaskHandler.IsBackground = true;
             _x_AdderTaskHandler.Start();
 
             // resets the text
@@ -55,8 +58,9 @@ namespace Magnetic_Rotary_Encoder_GUI
             if (__t_data._t_RawMagnetics._f32_HmX != 0 || __t_data._t_RawMagnetics._f32_HmY != 0 ||
                     __t_data._t_CalibratedMagnetics._f32_HmX != 0 || __t_data._t_CalibratedMagnetics._f32_HmY != 0)
             {
-                // adds to CSV
-                _t_sb.Append(string.Format("{0},{1},{2},{3},{4},{5}{6}",
+                // adds to CSV, with a dot as decimal separator whatever the locale, so that the
+                // commas only separate columns
+                _t_sb.Append(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5}{6}",
                      __t_data._t_RawMagnetics._f32_HmX, __t_data._t_RawMagnetics._f32_HmY, __t_data._t_RawAngle._f32_value,
                      __t_data._t_CalibratedMagnetics._f32_HmX, __t_data._t_CalibratedMagnetics._f32_HmY, __t_data._t_CalibratedAngle._f32_value,
                      Environment.NewLine

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.IO;
 using System.Collections.Concurrent;
+using System.Globalization;
 
 namespace Magnetic_Rotary_Encoder_GUI
 {
@@ -35,11 +36,11 @@ namespace Magnetic_Rotary_Encoder_GUI
 
         /// <summary>
         /// Every sample becomes a row, including all-zero readings. The time value is written as
-        /// given.
+        /// given. Decimals take a dot whatever the locale, so that the commas only separate columns.
         /// </summary>
         public void AddData(int __u32_timeMs, Data __t_data)
         {
-            _t_sb.Append(string.Format("{0},{1},{2},{3},{4},{5},{6},{7},{8}{9}",
+            _t_sb.Append(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6},{7},{8}{9}",
                      __u32_timeMs, __t_data._t_RawMagnetics._f32_HmX, __t_data._t_RawMagnetics._f32_HmY, __t_data._t_RawMagnetics._f32_HmZ, __t_data._t_RawAngle._f32_value,
                      __t_data._t_CalibratedMagnetics._f32_HmX, __t_data._t_CalibratedMagnetics._f32_HmY,
                       __t_data._t_CalibratedMagnetics._f32_HmZ, __t_data._t_CalibratedAngle._f32_value,

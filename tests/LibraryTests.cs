@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -25,13 +26,26 @@ namespace Magnetic_Rotary_Encoder_GUI.Tests
             return Path.Combine(Path.GetTempPath(), "mre-" + Guid.NewGuid().ToString("N"));
         }
 
+        /// <summary>
+        /// Sets a locale whose decimal separator is a comma, and gives back the one it replaced.
+        /// </summary>
+        private static CultureInfo CommaLocale()
+        {
+            CultureInfo t_culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            return t_culture;
+        }
+
         [Fact]
         public void TextLogSkipsAllZeroFieldsAndSavesCsv()
         {
             TextLog t_log = new TextLog();
             string str_path = TempPath();
+            CultureInfo t_culture = CommaLocale();
             try
             {
+                // A log that is never closed does not keep the program running
+                Assert.True(Priv.Get<Thread>(t_log, "_x_AdderTaskHandler").IsBackground);
                 t_log.AddData(Sample(1.5f, 2, 3, 4));
                 t_log.AddData(Sample(0, 0, 0, 0));
                 t_log.AddData(Sample(0, 0, 0, -1));
@@ -42,9 +56,11 @@ namespace Magnetic_Rotary_Encoder_GUI.Tests
                 Assert.StartsWith("X raw magnetic field (uT),", astr[0]);
                 Assert.Equal(new[] { "1.5", "2", "3", "4" }, astr[1].Split(',').Take(2).Concat(astr[1].Split(',').Skip(3).Take(2)));
                 Assert.Equal("-1", astr[2].Split(',')[4]);
+                Assert.Equal("0.5", astr[2].Split(',')[2]);
             }
             finally
             {
+                Thread.CurrentThread.CurrentCulture = t_culture;
                 t_log.CloseLog();
                 File.Delete(str_path + ".csv");
             }
@@ -55,8 +71,10 @@ namespace Magnetic_Rotary_Encoder_GUI.Tests
         {
             TextLog2 t_log = new TextLog2();
             string str_path = TempPath();
+            CultureInfo t_culture = CommaLocale();
             t_log.AddData(0, Sample(0, 0, 0, 0));
             t_log.AddData(25, Sample(1, 2, 3, 4));
+            Thread.CurrentThread.CurrentCulture = t_culture;
             t_log.Save(str_path);
 
             string[] astr = File.ReadAllLines(str_path + ".csv");
@@ -64,7 +82,8 @@ namespace Magnetic_Rotary_Encoder_GUI.Tests
             Assert.Equal(3, astr.Length);
             Assert.Equal(9, astr[0].Split(',').Length);
             Assert.Equal("0", astr[1].Split(',')[0]);
-            Assert.Equal(new[] { "25", "1", "2", "3" }, astr[2].Split(',').Take(4));
+            Assert.Equal(new[] { "25", "1", "2", "3", "0.5" }, astr[2].Split(',').Take(5));
+            Assert.Equal(9, astr[2].Split(',').Length);
         }
 
         [Fact]
@@ -72,10 +91,11 @@ namespace Magnetic_Rotary_Encoder_GUI.Tests
         {
             ExcelLog t_log = new ExcelLog();
             string str_path = TempPath();
+            Assert.True(Priv.Get<Thread>(t_log, "_x_AdderTaskHandler").IsBackground);
             t_log.AddData(Sample(1, 2, 3, 4));
             t_log.AddData(Sample(5, 6, 7, 8));
+            // Saved while the last sample is still being written
             t_log.Wait();
-            Thread.Sleep(300);
             t_log.Save(str_path);
 
             string[] astr = File.ReadAllLines(str_path + ".xlsx");
@@ -83,19 +103,22 @@ namespace Magnetic_Rotary_Encoder_GUI.Tests
             Assert.StartsWith("Magnetic fields", astr[0]);
             Assert.StartsWith("Bx (uT)\tBy (uT)", astr[1]);
             Assert.Equal(new[] { "1", "2", "3", (0.5f * 180 / Math.PI).ToString(), "3", "4", "0", "0", "Non-calibrated" }, astr[2].Split('\t'));
-            Assert.StartsWith("5\t6", astr[3]);
-            Assert.Contains(astr, l => l.StartsWith("Chart \"Raw data\" xlLine A2:C1"));
-            Assert.Equal(4, astr.Count(l => l.StartsWith("Chart ")));
+            Assert.Equal("5\t6\t3\t" + (0.5f * 180 / Math.PI) + "\t7\t8\t0\t0\tNon-calibrated", astr[3]);
+            // Each chart runs from the header row to the last sample's row
+            Assert.Equal(new[] { "Chart \"Raw data\" xlLine A2:C4", "Chart \"Calibrated data\" xlLine E2:G4",
+                "Chart \"\" xlXYScatter A2:B4", "Chart \"\" xlXYScatter E2:F4" }, astr.Where(l => l.StartsWith("Chart ")));
         }
 
         [Fact]
-        public void AccessLogDropsQueuedSamples()
+        public void AccessLogDropsQueuedSamplesUntilClosed()
         {
             AccessLog t_log = new AccessLog();
+            Thread t_thread = Priv.Get<Thread>(t_log, "_x_SaverTaskHandler");
+            Assert.True(t_thread.IsBackground);
             t_log.AddData(new Data());
             Assert.True(Priv.Until(() => Priv.Get<System.Collections.Concurrent.ConcurrentQueue<Data>>(t_log, "_x_DataToQueue").IsEmpty));
-            // Its thread never ends by itself
-            Priv.Get<Thread>(t_log, "_x_SaverTaskHandler").Abort();
+            t_log.CloseLog();
+            Assert.True(t_thread.Join(2000));
         }
 
         [Fact]
