@@ -243,6 +243,10 @@ namespace Magnetic_Rotary_Encoder_GUI
                 }
 
             }
+            else
+            {
+                label_uncalibratedXYV.Visible = false;
+            }
         }
 
         private void checkBox_xyviexrawdata_CheckedChanged(object sender, EventArgs e)
@@ -273,7 +277,8 @@ namespace Magnetic_Rotary_Encoder_GUI
             textBox_xyviewRawAngle.Text = (__f32_rawAngle * 180 / Math.PI).ToString("0.0");
             textBox_xyviewCalibratedAngle.Text = (__f32_calibratedAngle * 180 / Math.PI).ToString("0.0");
 
-            int i32_angleTmp = 0;
+            // Stays -1, an invalid slot, when there is no calibrated sample to take the slot from.
+            int i32_angleTmp = -1;
             if (__t_correctedMag._f32_HmX != 0 || __t_correctedMag._f32_HmY != 0)
             {
                 float f32_tmpRad = (float)Math.Atan2(__t_correctedMag._f32_HmY, __t_correctedMag._f32_HmX);
@@ -315,10 +320,11 @@ namespace Magnetic_Rotary_Encoder_GUI
 
                 // The raw sample is stored at the calibrated sample's index whenever that index is
                 // valid, so matching slots in the raw and calibrated buffers come from the same
-                // call. The save loop writes them out side by side.
+                // call. The save loop writes them out side by side. Otherwise the raw angle gives
+                // the slot, and the 360.0° that float rounding can give wraps to slot 0, 0.0°.
                 if (i32_angleTmp >= _af32_XCalBuffer.Length || i32_angleTmp < 0)
                 {
-                    i32_angleTmp = (int)(f32_tmpRad * 10 * 180.0 / Math.PI);
+                    i32_angleTmp = (int)(f32_tmpRad * 10 * 180.0 / Math.PI) % _af32_XRawBuffer.Length;
                 }
 
                 _af32_XRawBuffer[i32_angleTmp] = __t_rawMag._f32_HmX;

@@ -128,6 +128,15 @@ namespace Magnetic_Rotary_Encoder_GUI.Tests
                 Assert.Equal("180.0", Priv.Get<TextBox>(t_view, "textBox_xyviewCalibratedAngle").Text);
                 Assert.Equal(170, t_chart.ChartAreas[0].AxisY.Maximum);
 
+                // A raw sample without a calibrated one takes its own angle's slot, 180.0°
+                t_view.vAddMagnetics(Mag(-120, 0, 0), Mag(0, 0, 0), 0, 0);
+                Assert.Equal(-120, t_chart.Series["Raw"].Points[1800].XValue);
+                Assert.Equal(0, t_chart.Series["Raw"].Points[0].XValue);
+                // Just below 0°, where float rounding of both angles gives 360.0°: the raw sample
+                // wraps to slot 0
+                t_view.vAddMagnetics(Mag(50, -1e-7f, 0), Mag(50, -1e-7f, 0), 0, 0);
+                Assert.Equal(50, t_chart.Series["Raw"].Points[0].XValue);
+
                 t_view.vRestore(CheckState.Checked, CheckState.Unchecked, SeriesChartType.SplineRange);
                 Assert.False(t_chart.Series["Raw"].Enabled);
                 Assert.False(t_chart.Series["Tracer 1"].Enabled);
