@@ -91,10 +91,14 @@ namespace Magnetic_Rotary_Encoder_GUI
         {
             _b_IsCalibrated = __b_isCalibrated;
 
-            // Hide label
+            // Hide label, or show it while uncalibrated
             if (_b_IsCalibrated)
             {
                 label_uncalibratedTV.Visible = false;
+            }
+            else
+            {
+                label_uncalibratedTV.Visible = true;
             }
         }
 

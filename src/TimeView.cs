@@ -191,6 +191,8 @@ namespace Magnetic_Rotary_Encoder_GUI
             }
             else
             {
+                label_uncalibratedTV.Visible = false;
+
                 vPlotRawData(true);
                 vPlotCalibratedData(false);
             }
@@ -416,6 +418,7 @@ namespace Magnetic_Rotary_Encoder_GUI
                 }
 
             }
+            dialog.Dispose();
         }
 
         #endregion
