@@ -468,17 +468,16 @@ namespace Magnetic_Rotary_Encoder_GUI
         private void vPreventBadDisconnectionSafe()
         {
             // Runs only while a port is open. The board is still plugged in if any working Plug
-            // and Play device's caption contains the selected port name, e.g. "USB Serial Device
-            // (COM3)" for COM3. Otherwise the connection is closed.
+            // and Play device's caption contains the selected port name in brackets, e.g. "USB
+            // Serial Device (COM3)" for COM3 but not "(COM30)". Otherwise the connection is closed.
             if (_t_com.bIsConnected())
             {
-                ManagementObjectSearcher t_searcher =
-                    new ManagementObjectSearcher("\\root\\CIMV2", "SELECT * FROM Win32_PnPEntity WHERE ConfigManagerErrorCode = 0");
-
+                using (ManagementObjectSearcher t_searcher =
+                    new ManagementObjectSearcher("\\root\\CIMV2", "SELECT * FROM Win32_PnPEntity WHERE ConfigManagerErrorCode = 0"))
                 foreach (ManagementObject t_queryObj in t_searcher.Get())
                 {
                     string str_port = t_queryObj["Caption"].ToString();
-                    if (str_port.Contains(comboBox_portcomList.SelectedItem.ToString()))
+                    if (str_port.Contains("(" + comboBox_portcomList.SelectedItem.ToString() + ")"))
                         return;
                 }
 
@@ -521,7 +520,7 @@ namespace Magnetic_Rotary_Encoder_GUI
                 foreach (ManagementObject t_queryObj in t_searcher.Get())
                 {
                     string str_port = t_queryObj["Caption"].ToString();
-                    if (str_port.Contains(comboBox_portcomList.SelectedItem.ToString()))
+                    if (str_port.Contains("(" + comboBox_portcomList.SelectedItem.ToString() + ")"))
                     {
                         label_infoSerial.Text = str_port;
                         // The first matching caption wins. Captions containing "OpenSDA" or "mbed"
