@@ -203,9 +203,9 @@ namespace Magnetic_Rotary_Encoder_GUI
                     catch (Exception ex)
                     {
                         timer_progress.Stop();
-                        // The message text is what tells a user cancel apart from other copy
-                        // failures.
-                        if (ex.Message == "The operation was canceled.")
+                        // The exception's type is what tells a user cancel apart from other copy
+                        // failures, whatever the language of its message.
+                        if (ex is OperationCanceledException)
                         {
                             button_settingsFlash.TextAlign = ContentAlignment.MiddleCenter;
                             button_settingsFlash.Text = "Canceled";
@@ -272,31 +272,31 @@ namespace Magnetic_Rotary_Encoder_GUI
             //try to acess portable drive info
             var driveInfo = DriveInfo.GetDrives();
 
-            // A drive that is not ready throws on VolumeLabel. This ends the scan for this tick,
-            // and the exception is discarded.
+            // A drive that is not ready is passed over, as its VolumeLabel throws. Any other
+            // failure ends the scan for this tick, and the exception is discarded.
             try
             {
                 for (var t = 0; t < driveInfo.Length; t++)
                 {
                     //find drive with FRDM label
-                    if (DriveInfo.GetDrives().ToArray()[t].VolumeLabel.Contains("FRDM"))
+                    if (driveInfo[t].IsReady && driveInfo[t].VolumeLabel.Contains("FRDM"))
                     {
-                        //if drive not yet added to tree view
+                        //if drive not yet added to tree view (Find looks nodes up by the key they
+                        //were added with, the label)
                         var nindex = 0;
-                        if (treeView_devices.Nodes.Find(driveInfo[t].VolumeLabel, false) == null)
+                        if (treeView_devices.Nodes.Find(driveInfo[t].VolumeLabel, false).Length == 0)
                         {
-                            treeView_devices.Nodes.Add(driveInfo[t].VolumeLabel);
+                            treeView_devices.Nodes.Add(driveInfo[t].VolumeLabel, driveInfo[t].VolumeLabel);
                             nindex = treeView_devices.Nodes.Count - 1;
                         }
                         else
                         {
-                            nindex = treeView_devices.Nodes.Find(driveInfo[t].Name, false)[0].Index;
+                            nindex = treeView_devices.Nodes.Find(driveInfo[t].VolumeLabel, false)[0].Index;
                         }
-                        if (treeView_devices.Nodes[nindex].Nodes.Find(driveInfo[t].VolumeLabel, false) == null)
+                        if (treeView_devices.Nodes[nindex].Nodes.Find(driveInfo[t].VolumeLabel, false).Length == 0)
                         {
-                            treeView_devices.Nodes[nindex].Nodes.Add(driveInfo[t].VolumeLabel);
+                            treeView_devices.Nodes[nindex].Nodes.Add(driveInfo[t].VolumeLabel, driveInfo[t].VolumeLabel);
                         }
-                        treeView_devices.Nodes.Add(driveInfo[t].VolumeLabel);
                     }
                 }
             }
