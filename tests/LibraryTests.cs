@@ -103,7 +103,7 @@ namespace Magnetic_Rotary_Encoder_GUI.Tests
             Assert.StartsWith("Magnetic fields", astr[0]);
             Assert.StartsWith("Bx (uT)\tBy (uT)", astr[1]);
             Assert.Equal(new[] { "1", "2", "3", (0.5f * 180 / Math.PI).ToString(), "3", "4", "0", "0", "Non-calibrated" }, astr[2].Split('\t'));
-            Assert.Equal("5\t6\t3\t" + (0.5f * 180 / Math.PI) + "\t7\t8\t0\t0\tNon-calibrated", astr[3]);
+            Assert.Equal(new[] { "5", "6", "3", (0.5f * 180 / Math.PI).ToString(), "7", "8", "0", "0", "Non-calibrated" }, astr[3].Split('\t'));
             // Each chart runs from the header row to the last sample's row
             Assert.Equal(new[] { "Chart \"Raw data\" xlLine A2:C4", "Chart \"Calibrated data\" xlLine E2:G4",
                 "Chart \"\" xlXYScatter A2:B4", "Chart \"\" xlXYScatter E2:F4" }, astr.Where(l => l.StartsWith("Chart ")));
